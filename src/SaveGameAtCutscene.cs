@@ -1,0 +1,16 @@
+using System;
+
+// Type 'SaveGameAtCutscene':
+[System.Serializable]
+public class SaveGameAtCutscene : UnityEngine.MonoBehaviour {
+    public int saveLevelNo;
+    public virtual void Start() {
+        // Overwrites the stored save slot with this scene's level number every time the object
+        // starts.
+        float saveValue = UnityEngine.PlayerPrefs.GetFloat("SaveValue");
+        UnityEngine.PlayerPrefs.SetFloat("SaveValue", saveLevelNo);
+    }
+    public virtual void Update() {
+    }
+    public virtual void Main() {}
+}

@@ -1,0 +1,7 @@
+using System;
+
+// Type 'SaveLevelToVarible':
+[System.Serializable]
+public class SaveLevelToVarible : UnityEngine.MonoBehaviour {
+    public virtual void Main() {}
+}
