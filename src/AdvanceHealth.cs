@@ -31,8 +31,8 @@ public class AdvanceHealth : UnityEngine.MonoBehaviour {
         if (maxHealth < 30) activeBlood = true;
         if (!(alpha >= 0)) alpha = 0;
         if (!(alpha <= 2)) alpha = 2;
-        // Only health below zero reloads the scene. Health of exactly 0 does not.
-        if (maxHealth < 0) {
+        // Health of 0 or below reloads the scene.
+        if (maxHealth <= 0) {
             maxHealth = 0;
             UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
         }

@@ -28,12 +28,11 @@ public class AxemanController : MonoBehaviour {
 		StartCoroutine ( Animation () );
 		gameObject.transform.position = jointPos.transform.position;
 		gameObject.transform.rotation = jointPos.transform.rotation;
-		// Subtracts 90 from the quaternion's y component, not from an Euler angle, so the result
-		// is not a 90 degree turn.
-		float YCo = jointPos.transform.rotation.y - 90;
-		Quaternion transQuarter = gameObject.transform.rotation;
+		// Turns the yaw 90 degrees less than jointPos's, through its Euler angles.
+		float YCo = jointPos.transform.rotation.eulerAngles.y - 90;
+		Vector3 transQuarter = gameObject.transform.rotation.eulerAngles;
 		transQuarter.y = YCo;
-		gameObject.transform.rotation = transQuarter;
+		gameObject.transform.rotation = Quaternion.Euler ( transQuarter.x, transQuarter.y, transQuarter.z );
 		
 		Sound ();
 		// Counts down to zero and is clamped there, because Sound only plays when the timer is

@@ -18,12 +18,7 @@ public class PlayerMainHealth : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Negative health returns early, so only exactly zero starts DestroyBody, once per frame
-		// until the object goes 0.3 s later.
-		if (this.CurrentHealth < 0)
-		{
-			return;
-		}
+		// Zero or below starts DestroyBody, once per frame until the object goes 0.3 s later.
 		if (this.CurrentHealth <= 0)
 		{
 			this.StartCoroutine(this.DestroyBody());

@@ -7,10 +7,11 @@ public class RPGexplosion : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
+		this.StartCoroutine(this.Destroy());
 	}
 
 	/// <summary>
-	/// Must be started with StartCoroutine; it then destroys the object two seconds later.
+	/// Started from Update; it then destroys the object two seconds later.
 	/// </summary>
 	public virtual System.Collections.IEnumerator Destroy()
 	{

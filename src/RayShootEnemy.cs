@@ -167,8 +167,11 @@ public class RayShootEnemy : UnityEngine.MonoBehaviour {
         PlayReloadAudio();
         UnityEngine.GameObject.Find("ak").animation.Play("GunReload");
         yield return new UnityEngine.WaitForSeconds(ReloadTime);
-        // Clips is checked but never decremented here, so reloads continue while it is above zero.
-        if (Clips > 0) BulletsLeft = BulletPerClip;
+        // Each refill spends one clip; with none left the gun stays empty.
+        if (Clips > 0) {
+            Clips--;
+            BulletsLeft = BulletPerClip;
+        }
     }
     public virtual void PlayShootAudio() => audio.PlayOneShot(ShootAudio);
     public virtual void PlayReloadAudio() => audio.PlayOneShot(ReloadAudio);

@@ -88,11 +88,7 @@ public class RayShootFinalMission : MonoBehaviour
 	public GUIStyle AxePickGUI;
 	
 	
-		/// <summary>
-		/// The axe is selected at start; the rifle branch in Update needs Axeon false.
-		/// </summary>
 		public virtual void Start () {
-		Axeon = true;
 		BulletsLeft = BulletPerClip;
 		// Emitters stay off so they only show through Emit() bursts or the muzzle flash toggle.
 		muzzleFlash.emit = false;

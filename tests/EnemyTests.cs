@@ -1,0 +1,30 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>J12, J13 and J34: the axemen and the enemies' animation.</summary>
+public class EnemyTests : Stage
+{
+    [Fact]
+    public void AxemanFollowsItsJointPlaysItsSoundAndDiesToARifleHit()
+    {
+        AxemanController axeman = Add<AxemanController>();
+        axeman.Axeman.AddComponent<Animation>();
+        axeman.SoundCooler = 1;
+        axeman.jointPos.transform.position = new Vector3(1, 2, 3);
+        axeman.jointPos.transform.rotation = Quaternion.Euler(0, 120, 0);
+        axeman.Axeman.transform.position = new Vector3(7, 0, 0);
+        Run(0.5f);
+        Assert.True(Vector3.Distance(new Vector3(0.5f, 0, 0.866f), axeman.transform.rotation * Vector3.forward) < 0.01f);
+        Assert.Equal(3, axeman.transform.position.z);
+        Assert.Null(axeman.Axeman.animation.playing);
+        Run(1.6f);
+        Assert.Equal("Token", axeman.Axeman.animation.playing);
+        Assert.Equal(new[] { "AxeSound", "AxeSound" }, Host.Played);
+        axeman.gameObject.SendMessage("ApplyDamageBulb", true);
+        Host.Frame(0.1f);
+        Assert.False(axeman.active);
+        Assert.True(axeman.DeadAxeman.active);
+        Assert.Equal(7, axeman.DeadAxeman.transform.position.x);
+        Assert.False(axeman.Axeman);
+    }
+}
