@@ -74,6 +74,14 @@ public abstract class Stage
 
     protected static bool Shows(string text) => Host.Drawn.Any(d => d.text == text);
 
+    // Held for one frame.
+    protected static void Press(KeyCode key)
+    {
+        Input.Hold(key);
+        Host.Frame(0.1f);
+        Input.LetGo(key);
+    }
+
     protected static void Tap(KeyCode key)
     {
         Input.Hold(key);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -107,5 +108,178 @@ public class WeaponTests : Stage
         Assert.NotNull(GameObject.Find("explosion"));
         Run(1.5f);
         Assert.Null(GameObject.Find("explosion"));
+    }
+
+    [Fact]
+    public void RifleFiresEveryCoolerDamagingAndMarkingWhatItHits()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        AIDamage target = Target();
+        ChopperHealth truck = target.gameObject.AddComponent<ChopperHealth>();
+        GameObject wall = Thing("wall", "DustEffect", z: 8);
+        Host.Frame(0.1f);
+        Input.HoldButton(0);
+        Host.Frame(0.1f);
+        Assert.Equal((90, 499), (target.CurrentHealth, truck.maxHealth));
+        Assert.Equal(1, rifle.BloodEffect.bursts);
+        Assert.Equal(4.5f, rifle.BloodEffect.transform.position.z);
+        Assert.Equal("Gunfire", GameObject.Find("ak").animation.playing);
+        Assert.True(rifle.muzzleFlash.emit && rifle.light1.active);
+        Host.Frame(0.1f);
+        Assert.False(rifle.muzzleFlash.emit || rifle.light1.active);
+        Object.Destroy(target.gameObject);
+        Run(0.8f);
+        Assert.Equal((1, 1), (rifle.DustEffect.bursts, rifle.BloodEffect.bursts));
+        Assert.True(Shows("    58/20"));
+        Assert.Equal(2, Host.Played.Count(c => c == "ShootAudio"));
+    }
+
+    [Fact]
+    public void EmptyRifleClicksAndReloadsSpendAClipOnlyWhileClipsAreLeft()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        (rifle.BulletPerClip, rifle.Clips) = (1, 2);
+        Host.Frame(0.1f);
+        Input.HoldButton(0);
+        Host.Frame(0.1f);
+        Input.LetGoButton(0);
+        Run(3.3f);
+        Assert.True(Shows("    1/1"));
+        Press(KeyCode.R);
+        Run(3.3f);
+        Assert.True(Shows("    1/0"));
+        Input.HoldButton(0);
+        Run(1);
+        Input.LetGoButton(0);
+        Run(3.4f);
+        Press(KeyCode.R);
+        Run(3.3f);
+        Assert.True(Shows("    0/0"));
+        Input.HoldButton(0);
+        Host.Frame(0.1f);
+        Assert.Equal((2, 2), (Host.Played.Count(c => c == "ShootAudio"), Host.Played.Count(c => c == "ReloadAudio")));
+        Assert.Equal("ShootAudioBulletLess", Host.Played.Last());
+    }
+
+    [Fact]
+    public void RocketLauncherOn2SpawnsAPushedRocketAndReloadsWhileRocketsRemain()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        Host.Frame(0.1f);
+        Tap(KeyCode.Alpha2);
+        Run(0.8f);
+        Assert.True(rifle.RPG.active);
+        Assert.False(rifle.ak.active);
+        Input.HoldButton(0);
+        Host.Frame(0.1f);
+        Input.LetGoButton(0);
+        Rigidbody rocket = GameObject.Find("RPGPrefab").rigidbody;
+        Assert.Equal(0, rocket.velocity.z);
+        Host.Frame(0.1f);
+        Assert.Equal(40, rocket.velocity.z, 3);
+        Assert.True(Shows("    2"));
+        Run(0.8f);
+        Assert.Equal("RPGReload", GameObject.Find("RPGgun").animation.playing);
+        Assert.True(rifle.RPGreloading);
+        Run(1.3f);
+        Assert.False(rifle.RPGreloading);
+        Tap(KeyCode.Alpha1);
+        Run(0.2f);
+        Assert.True(rifle.ak.active);
+        Assert.False(rifle.RPG.active);
+    }
+
+    [Fact]
+    public void AxeSwingsOnlyAfterItWasPickedUp()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        Host.Frame(0.1f);
+        Tap(KeyCode.Alpha3);
+        Host.Frame(0.1f);
+        Assert.False(rifle.Axe.active);
+        Host.Touch(rifle.gameObject, Thing("axe", "Axe Ammo"));
+        Host.Touch(rifle.gameObject, Thing("axe", "Axe Ammo"));
+        Tap(KeyCode.Alpha3);
+        Host.Frame(0.1f);
+        Assert.True(Shows("Axe Picked up...") && Shows("Press '3' to switch to axe..."));
+        Assert.True(rifle.Axe.active);
+        Assert.False(rifle.ak.active);
+        Input.HoldButton(0);
+        Host.Frame(0.1f);
+        Assert.Equal("AxeShoot", GameObject.Find("AxeGun").animation.playing);
+        Assert.False(rifle.AxeAttacker.active);
+        Run(0.2f);
+        Assert.True(rifle.AxeAttacker.active);
+        Run(0.5f);
+        Assert.False(rifle.AxeAttacker.active);
+        Assert.Equal(60, rifle.BulletsLeft);
+        Assert.Single(Host.Played, "AxePickAudio");
+    }
+
+    [Fact]
+    public void MeleeGrenadeC4AndDetonatorKeys()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        Host.Frame(0.1f);
+        KeyCode[] keys = { KeyCode.V, KeyCode.G, KeyCode.T, KeyCode.K };
+        foreach (KeyCode key in keys) Input.Hold(key);
+        Host.Frame(0.1f);
+        foreach (KeyCode key in keys) Input.LetGo(key);
+        Assert.Equal("MeleeAttack", GameObject.Find("ak").animation.playing);
+        Assert.Equal(40, GameObject.Find("GrenadePrefab").rigidbody.velocity.z, 3);
+        Assert.Equal(40, GameObject.Find("C4Prefab").rigidbody.velocity.z, 3);
+        Assert.Equal((7, 7), (rifle.grenadeNo, rifle.C4No));
+        Assert.True(rifle.C4Detonator.active);
+        Assert.False(rifle.MeleeAttacker.active);
+        Run(0.2f);
+        Assert.True(rifle.MeleeAttacker.active);
+        Run(0.4f);
+        Assert.False(rifle.MeleeAttacker.active);
+        Assert.True(rifle.C4Detonator.active);
+        Run(0.4f);
+        Assert.False(rifle.C4Detonator.active);
+    }
+
+    [Fact]
+    public void PickupsFillTheHudRowsAndShowTheirLineForASecond()
+    {
+        WeaponController rifle = Armed<WeaponController>();
+        Host.Frame(0.1f);
+        Assert.Equal(new[] { "    8", "    60/20", "    8", "    3" }, Host.Drawn.Select(d => d.text));
+        Assert.Equal(new float[] { 75, 110, 145, 180 }, Host.Drawn.Select(d => d.rect.y));
+        foreach (string tag in new[] { "Ammo", "AKAmmo", "C4Pickup" }) Host.Touch(rifle.gameObject, Thing(tag, tag));
+        Host.Frame(0.1f);
+        Assert.Equal(new[] { "    13", "    60/26", "    9", "    7", "C-4 Picked up...", "Ammo Picked up..." }, Host.Drawn.Select(d => d.text));
+        Run(1);
+        Assert.Equal(4, Host.Drawn.Count);
+        Assert.Equal(new[] { "AmmoPickAudio", "AmmoPickAudio", "C4PickAudio" }, Host.Played);
+    }
+
+    [Fact]
+    public void UntouchedRocketBlowsUpWhereItIsAfterFiveSeconds()
+    {
+        RPGunda rocket = Rocket(6);
+        Run(5);
+        Assert.True(rocket);
+        Run(0.1f);
+        Assert.False(rocket);
+        Assert.Equal(6, GameObject.Find("explosion").transform.position.x);
+        Assert.Equal(6, GameObject.Find("ballExpander").transform.position.x);
+    }
+
+    [Fact]
+    public void ScopeZoomsTowardFOVINAndBack()
+    {
+        ScopeFOV scope = Add<ScopeFOV>();
+        Camera camera = scope.CAM.AddComponent<Camera>();
+        Host.Frame(0.1f);
+        Input.HoldButton(1);
+        Host.Frame(0.1f);
+        Assert.Equal(47.5f, camera.fieldOfView, 3);
+        Host.Frame(0.1f);
+        Assert.Equal(41.25f, camera.fieldOfView, 3);
+        Input.LetGoButton(1);
+        Host.Frame(0.1f);
+        Assert.Equal(50.625f, camera.fieldOfView, 3);
     }
 }
