@@ -27,4 +27,41 @@ public class EnemyTests : Stage
         Assert.Equal(7, axeman.DeadAxeman.transform.position.x);
         Assert.False(axeman.Axeman);
     }
+
+    [Fact]
+    public void ObjectiveShowsItsLinesAndNextPointOnceAllFourAxemenAreDead()
+    {
+        AxeCutterObjective objective = Add<AxeCutterObjective>();
+        (objective.ThingToSay, objective.ThingToSay2) = ("Axemen down", "Go on");
+        GameObject[] dead = { objective.AxeCutterDead1, objective.AxeCutterDead2, objective.AxeCutterDead3, objective.AxeCutterDead4 };
+        foreach (GameObject axeman in dead) axeman.active = false;
+        Host.Frame(0.1f);
+        Assert.False(objective.NextPoint.active);
+        for (int i = 0; i < 3; i++) dead[i].active = true;
+        Host.Frame(0.1f);
+        Assert.False(objective.NextPoint.active || Shows("Axemen down"));
+        dead[3].active = true;
+        Run(5);
+        Assert.True(Shows("Axemen down") && Shows("Go on") && objective.NextPoint.active);
+        Run(0.1f);
+        Assert.False(objective);
+    }
+
+    [Fact]
+    public void EnemyAnimationLoopsIdlesAndRunsAboveTheMinimumSpeed()
+    {
+        GameObject model = Thing("EnemyDeadableEdit");
+        Animation animation = model.AddComponent<Animation>();
+        animation.Play("EnemyWalk");
+        EnemyAnimationController controller = Add<EnemyAnimationController>(model);
+        Host.Frame(0.1f);
+        Assert.Equal((WrapMode.Loop, WrapMode.Once), (animation.wrapMode, animation["EnemyShoot"].wrapMode));
+        Assert.Equal(-1, animation["EnemyRun"].layer);
+        Assert.Equal(0, animation["EnemyShoot"].layer);
+        Assert.Null(animation.playing);
+        controller.gameObject.SendMessage("SetSpeed", 1);
+        Assert.Equal("EnemyIdle", animation.playing);
+        controller.gameObject.SendMessage("SetSpeed", 1.1f);
+        Assert.Equal("EnemyRun", animation.playing);
+    }
 }
