@@ -88,7 +88,6 @@ namespace UnityEngine
 
         public MovieTexture() => Host.movies.Add(this);
         public void Play() => isPlaying = at < length;
-        public void Stop() { isPlaying = false; at = 0; }
 
         internal void Advance(float seconds)
         {

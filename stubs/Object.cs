@@ -17,7 +17,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         public static void Destroy(Object obj)
         {
@@ -94,8 +93,6 @@ namespace UnityEngine
         public Collider collider => gameObject.collider;
         public Rigidbody rigidbody => gameObject.rigidbody;
         internal bool live => this && gameObject.live;
-
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) =>
             Host.Send(gameObject, methodName, value, options, true);

@@ -83,11 +83,10 @@ namespace UnityEngine
     {
         public Vector3 velocity { get; set; }
         public bool isKinematic { get; set; }
-        public float mass { get; set; } = 1;
         public Vector3 position { get => transform.position; set => transform.position = value; }
 
-        // One physics step of 0.02 s.
-        public void AddForce(Vector3 force) => velocity = velocity + force * (0.02f / mass);
+        // One physics step of 0.02 s, on a mass of 1.
+        public void AddForce(Vector3 force) => velocity = velocity + force * 0.02f;
         public void AddForceAtPosition(Vector3 force, Vector3 position) => AddForce(force);
 
         public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)

@@ -213,9 +213,9 @@ public class ControlTests : Stage
         box.Ammo.active = false;
         Host.Frame(0.1f);
         Assert.True(box.Ammo.active);
-        Host.Touch(box.gameObject, Thing("enemy", "Enemy"));
+        Hit(box.gameObject, "Enemy");
         Assert.True(box.Ammo.active);
-        Host.Touch(box.gameObject, Thing("ray", "RayPoint"));
+        Hit(box.gameObject, "RayPoint");
         Assert.False(box.Ammo.active);
     }
 }

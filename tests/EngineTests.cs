@@ -21,7 +21,7 @@ public class EngineTests : Stage
     }
 
     [Fact]
-    public void HandlersThatReturnIEnumeratorRunAsCoroutines()
+    public void HandlersThatReturnIEnumeratorRunAsCoroutinesAndDestroyWaitsForTheFrameEnd()
     {
         CenterTimedHint hint = Area<CenterTimedHint>();
         CrouchHint privateHandler = Area<CrouchHint>();
@@ -30,20 +30,7 @@ public class EngineTests : Stage
         Host.Touch(Player(), hint.gameObject);
         Host.Touch(Player(), privateHandler.gameObject);
         Run(2.9f);
-        Assert.True(Shows("Hold C"));
         Assert.True(privateHandler.TriggerEntered);
-        Run(0.2f);
-        Assert.True(hint == null);
-    }
-
-    [Fact]
-    public void DestroyTakesEffectAtTheEndOfTheFrame()
-    {
-        CenterTimedHint hint = Area<CenterTimedHint>();
-        hint.ThingToSay = "Hold C";
-        Host.Frame(0.1f);
-        Host.Touch(Player(), hint.gameObject);
-        Run(2.9f);
         Host.Frame(0.1f); // the wait ends and Destroy is called, yet OnGUI still draws this frame
         Assert.True(Shows("Hold C"));
         Assert.True(hint == null);

@@ -42,11 +42,6 @@ public class HealthTests : Stage
         Assert.Equal(4, GameObject.Find("DeadBody").transform.position.x);
     }
 
-    static void Hit(GameObject target, params string[] tags)
-    {
-        foreach (string tag in tags) Host.Touch(target, Thing(tag, tag));
-    }
-
     [Fact]
     public void PlayerHealthTakesHitsShowsTheHudDiesAtZeroAndRegenerates()
     {

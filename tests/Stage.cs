@@ -18,6 +18,12 @@ public abstract class Stage
         return thing;
     }
 
+    // Contacts from objects tagged as named.
+    protected static void Hit(GameObject target, params string[] tags)
+    {
+        foreach (string tag in tags) Host.Touch(target, Thing(tag, tag));
+    }
+
     protected static GameObject Player() => Thing("Player", "Player");
 
     // A component on its own object, its unset Inspector fields filled with blank objects, clips,

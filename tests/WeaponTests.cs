@@ -28,8 +28,7 @@ public class WeaponTests : Stage
         Tap(KeyCode.Alpha3);
         Host.Frame(0.1f);
         Assert.False(gun.AxeWeapon.active);
-        Host.Touch(gun.gameObject, Thing("axe", "Axe Ammo"));
-        Host.Touch(gun.gameObject, Thing("c4", "C4Pickup"));
+        Hit(gun.gameObject, "Axe Ammo", "C4Pickup");
         Host.Frame(0.1f);
         Assert.True(Shows("Axe Picked up..."));
         Assert.True(Shows("C-4 Picked up..."));
@@ -197,8 +196,7 @@ public class WeaponTests : Stage
         Tap(KeyCode.Alpha3);
         Host.Frame(0.1f);
         Assert.False(rifle.Axe.active);
-        Host.Touch(rifle.gameObject, Thing("axe", "Axe Ammo"));
-        Host.Touch(rifle.gameObject, Thing("axe", "Axe Ammo"));
+        Hit(rifle.gameObject, "Axe Ammo", "Axe Ammo");
         Tap(KeyCode.Alpha3);
         Host.Frame(0.1f);
         Assert.True(Shows("Axe Picked up...") && Shows("Press '3' to switch to axe..."));
@@ -247,7 +245,7 @@ public class WeaponTests : Stage
         Host.Frame(0.1f);
         Assert.Equal(new[] { "    8", "    60/20", "    8", "    3" }, Host.Drawn.Select(d => d.text));
         Assert.Equal(new float[] { 75, 110, 145, 180 }, Host.Drawn.Select(d => d.rect.y));
-        foreach (string tag in new[] { "Ammo", "AKAmmo", "C4Pickup" }) Host.Touch(rifle.gameObject, Thing(tag, tag));
+        Hit(rifle.gameObject, "Ammo", "AKAmmo", "C4Pickup");
         Host.Frame(0.1f);
         Assert.Equal(new[] { "    13", "    60/26", "    9", "    7", "C-4 Picked up...", "Ammo Picked up..." }, Host.Drawn.Select(d => d.text));
         Run(1);
