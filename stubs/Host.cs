@@ -29,8 +29,9 @@ namespace UnityEngine
         internal static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
         internal static double time;
         internal static int frame;
+        internal static bool layout;
 
-        /// <summary>What the last OnGUI pass drew.</summary>
+        /// <summary>What the last repaint pass of OnGUI drew.</summary>
         public static readonly List<Drawing> Drawn = new List<Drawing>();
         /// <summary>The names of the sound clips played, in order.</summary>
         public static readonly List<string> Played = new List<string>();
@@ -70,8 +71,13 @@ namespace UnityEngine
                 if (r.invoke == null) Step(r);
                 else { routines.Remove(r); Deliver(r.owner, r.invoke, null); }
             }
-            Drawn.Clear();
-            foreach (MonoBehaviour b in Live<MonoBehaviour>()) if (b.live && b.stage == 2) Deliver(b, "OnGUI", null);
+            // OnGUI once for each GUI event: a layout pass, then a repaint pass, whose drawing is kept.
+            foreach (bool pass in new[] { true, false })
+            {
+                layout = pass;
+                Drawn.Clear();
+                foreach (MonoBehaviour b in Live<MonoBehaviour>()) if (b.live && b.stage == 2) Deliver(b, "OnGUI", null);
+            }
             foreach (Object o in destroys.ToList())
             {
                 if (o is GameObject g) Remove(g);

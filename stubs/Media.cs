@@ -62,13 +62,16 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60;
+        /// <summary>The viewport, in fractions of the screen.</summary>
+        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
 
-        // Pixels from the bottom left; z is the distance in front of the camera.
+        // Into the viewport, in pixels from the screen's bottom left; z is the distance in front.
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             Vector3 p = transform.rotation.Inverse() * (position - transform.position);
-            float focal = Screen.height / 2f / MathF.Tan(fieldOfView * MathF.PI / 360);
-            return new Vector3(Screen.width / 2f + p.x * focal / p.z, Screen.height / 2f + p.y * focal / p.z, p.z);
+            float width = rect.width * Screen.width, height = rect.height * Screen.height;
+            float focal = height / 2 / MathF.Tan(fieldOfView * MathF.PI / 360);
+            return new Vector3(rect.x * Screen.width + width / 2 + p.x * focal / p.z, rect.y * Screen.height + height / 2 + p.y * focal / p.z, p.z);
         }
     }
 

@@ -104,11 +104,12 @@ namespace UnityEngine
         public static void Label(Rect position, Texture image) => DrawTexture(position, image);
         public static void DrawTexture(Rect position, Texture image) => Host.Drawn.Add(new Drawing(position, null, image, null, color.a));
 
-        // True in the frame the left button goes down inside the rect (GUI y runs down from the top).
+        // True in the layout pass of the frame the left button goes down inside the rect (GUI y runs
+        // down from the top), so a click is taken once.
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             Label(position, text, style);
-            return Input.GetMouseButtonDown(0) && position.Contains(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+            return Host.layout && Input.GetMouseButtonDown(0) && position.Contains(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
         }
     }
 }

@@ -43,14 +43,16 @@ public class ControlTests : Stage
     public void MinimapMarksEnemiesInItsBoxAndZoomsWithinItsLimits()
     {
         MinimapCam minimap = Add<MinimapCam>();
-        minimap.gameObject.AddComponent<Camera>();
-        Thing("in the box", "Enemy", -91.95f, 70.36572f - 47.04f, 100);
-        Thing("mid-screen", "Enemy", 0, 70.36572f, 100);
+        // Looking down on the player at the origin, drawing into a lower-left viewport.
+        minimap.gameObject.AddComponent<Camera>().rect = new Rect(0.02f, 0.02f, 0.13f, 0.18f);
+        minimap.transform.rotation = Quaternion.Euler(90, 0, 0);
+        Thing("beside the player", "Enemy", 5, 0, 5);
+        Thing("far off", "Enemy", 200, 0, 0);
         Host.Frame(0.1f);
         Assert.Contains(Host.Drawn, d => d.texture == minimap.MinimapPointer && d.rect.Equals(new Rect(1920 / 13.59f, 1080 / 1.155f, 30, 30)));
         Assert.Contains(Host.Drawn, d => d.style == minimap.MinimapBorder);
         Drawing marker = Assert.Single(Host.Drawn, d => d.style == minimap.EnemyGUITexture);
-        Assert.Equal(new Rect(95, 975, 10, 10), new Rect(MathF(marker.rect.x), MathF(marker.rect.y), 10, 10));
+        Assert.Equal(new Rect(170, 944, 10, 10), new Rect(MathF(marker.rect.x), MathF(marker.rect.y), 10, 10));
         Input.Hold(KeyCode.PageUp);
         Run(2);
         Assert.Equal(210.37f, minimap.transform.position.y, 2);

@@ -14,12 +14,17 @@ public class HealthTests : Stage
         Assert.Contains(new Drawing(new Rect(960, 270, 192, 54), "100", null, health.HealthGUI, 0.6f), Host.Drawn);
         health.maxHealth = 20;
         Host.Frame(0.1f);
-        Assert.True(Shows("23")); // (int)(0.1 / 0.03) a pass
+        Assert.True(Shows("26")); // (int)(0.1 / 0.03) a pass, two passes a frame
         Assert.Contains(Host.Drawn, d => d.style == health.BloodSplat && d.alpha > 1.9f);
         Run(1.9f);
         Assert.Contains(Host.Drawn, d => d.style == health.BloodSplat && d.alpha == 2);
         Run(0.3f);
         Assert.Contains(Host.Drawn, d => d.style == health.BloodSplat && d.alpha < 2);
+        Run(5);
+        Assert.DoesNotContain(Host.Drawn, d => d.style == health.BloodSplat);
+        health.maxHealth = 20; // the second drop fades the overlay in again
+        Host.Frame(0.1f);
+        Assert.Contains(Host.Drawn, d => d.style == health.BloodSplat && d.alpha == 2);
         health.maxHealth = 0;
         Host.Frame(0.1f);
         Assert.Equal(new[] { 5, 5 }, Host.Loaded);
