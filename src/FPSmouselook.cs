@@ -16,6 +16,11 @@ public class FPSmouselook : MonoBehaviour
 	public float maximumY = 25;
 	public float sensitivityY = 400f;
 	
+	void Start()
+	{
+		OriginalRotation = transform.localRotation;
+	}
+	
 	void Update()
 	{
 		if(RotationAxisRotationXY == RotationAxis.MouseX)
@@ -23,9 +28,6 @@ public class FPSmouselook : MonoBehaviour
 			RotationX += Input.GetAxis("Mouse X") * sensitivityX * Time.deltaTime;
 			RotationX = ClampAngle ( RotationX, minimumX, maximumX );
 			Quaternion XRotation = Quaternion.AngleAxis ( RotationX, Vector3.up );
-			// OriginalRotation equals XRotation here, so the product turns by twice RotationX: 30
-			// degrees of input gives 60.
-			OriginalRotation = Quaternion.AngleAxis ( RotationX, Vector3.up );
 			transform.localRotation = OriginalRotation * XRotation;
 		}
 			
@@ -36,7 +38,6 @@ public class FPSmouselook : MonoBehaviour
 			RotationY -= Input.GetAxis ( "Mouse Y" ) * sensitivityY * Time.deltaTime;
 			RotationY = ClampAngle ( RotationY, minimumY, maximumY );
 			Quaternion YRotation = Quaternion.AngleAxis ( RotationY, Vector3.right );
-			OriginalRotation = Quaternion.AngleAxis ( RotationY, Vector3.right );
 			transform.localRotation = OriginalRotation * YRotation;
 		}
 			

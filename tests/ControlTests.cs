@@ -12,15 +12,17 @@ public class ControlTests : Stage
         FPSmouselook body = Add<FPSmouselook>();
         FPSmouselook head = Add<FPSmouselook>();
         head.RotationAxisRotationXY = RotationAxis.MouseY;
+        body.maximumX = 30;
+        body.transform.localRotation = Quaternion.Euler(0, 90, 0);
         Input.SetAxis("Mouse X", 0.5f);
         Input.SetAxis("Mouse Y", 0.5f);
         Host.Frame(0.1f);
         Assert.Equal((20, -20), (body.RotationX, head.RotationY));
         Run(0.2f);
-        Assert.Equal((60, -25), (body.RotationX, head.RotationY));
-        Vector3 look = body.transform.localRotation * Vector3.forward, nod = head.transform.localRotation * Vector3.forward;
-        Assert.True(look.x > 0 && System.Math.Abs(look.y) < 1e-5f);
-        Assert.True(nod.y > 0 && System.Math.Abs(nod.x) < 1e-5f);
+        Assert.Equal((30, -25), (body.RotationX, head.RotationY));
+        // Turned by exactly the clamped angle from the rotation at start.
+        Assert.Equal(120, body.transform.localRotation.eulerAngles.y, 3);
+        Assert.Equal(360 - 25, head.transform.localRotation.eulerAngles.x, 3);
         Assert.Equal(-10, FPSmouselook.ClampAngle(-370, -360, 360));
         Assert.Equal(-360, FPSmouselook.ClampAngle(-800, -360, 360));
         Assert.Equal(25, FPSmouselook.ClampAngle(385, -25, 25));
