@@ -20,6 +20,7 @@ public class AdvanceHealth : UnityEngine.MonoBehaviour {
     public bool HealthRegeneration;
     public UnityEngine.GameObject BulletHit;
     public UnityEngine.GameObject BulletHitTaker;
+    float regenGain;
     public AdvanceHealth() {
         maxHealth = 100;
         sec = 2;
@@ -39,9 +40,13 @@ public class AdvanceHealth : UnityEngine.MonoBehaviour {
         if (maxHealth > 100) maxHealth = 100;
     }
     public virtual void OnGUI() {
-        // OnGUI can run several times a frame, and the gain is cut to a whole number: a deltaTime
-        // of 0.05 adds 1 (1.67 truncated).
-        if (HealthRegeneration) maxHealth = (int)(maxHealth + UnityEngine.Time.deltaTime / 0.03f);
+        // OnGUI can run several times a frame; each call gains deltaTime / 0.03, and the part
+        // below a whole point is kept for the next call.
+        if (HealthRegeneration) {
+            regenGain += UnityEngine.Time.deltaTime / 0.03f;
+            maxHealth = (int)(maxHealth + regenGain);
+            regenGain -= (int)regenGain;
+        }
         float healthAlpha = 0.6f;
         UnityEngine.Color healthColor = UnityEngine.GUI.color;
         healthColor.a = healthAlpha;

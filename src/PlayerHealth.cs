@@ -23,6 +23,7 @@ public class PlayerHealth : MonoBehaviour {
 	public GUIStyle BloodSplat;
 
 	public bool HealthRegeneration=false;
+	float regenGain;
 
 	public int DamagePerBullet = 10;
 	public int DamagePerBomb = 10;
@@ -195,7 +196,10 @@ public class PlayerHealth : MonoBehaviour {
 	public virtual IEnumerator  HealthRegen (){
 		if (HealthRegeneration == true && maxHealth < 100){
 			yield return new WaitForSeconds (10);
-			maxHealth = (int)(maxHealth + Time.deltaTime /0.02f);
+			// The part below a whole point is kept for the next gain.
+			regenGain += Time.deltaTime /0.02f;
+			maxHealth = (int)(maxHealth + regenGain);
+			regenGain -= (int)regenGain;
 		}
 	}
 }

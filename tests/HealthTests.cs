@@ -28,6 +28,9 @@ public class HealthTests : Stage
         health.maxHealth = 0;
         Host.Frame(0.1f);
         Assert.Equal(new[] { 5, 5 }, Host.Loaded);
+        int left = health.maxHealth;
+        Run(0.1f, 1 / 60f); // under a point a pass at 60 frames a second still adds up
+        Assert.InRange(health.maxHealth, left + 6, left + 7);
     }
 
     [Fact]
@@ -74,6 +77,8 @@ public class HealthTests : Stage
         Assert.Equal(0, health.maxHealth);
         Run(0.1f);
         Assert.Equal(5, health.maxHealth);
+        Run(0.5f, 1 / 60f); // under a point a frame at 60 frames a second still adds up
+        Assert.Equal(9, health.maxHealth);
     }
 
     [Fact]
