@@ -277,7 +277,7 @@ public class RayShootFinalMission : MonoBehaviour
 		}
 		
 		//Reload Key R
-		if(RealoadTimer == 0 && Input.GetKey(KeyCode.R) && !RPGon && Clips > 0)
+		if(RealoadTimer == 0 && Input.GetKey(KeyCode.R) && !RPGon && Clips > 0 && !reload)
 		{
 			// R also works on a full magazine and still uses up a clip.
 			StartCoroutine(this.Reload());
@@ -492,8 +492,7 @@ public class RayShootFinalMission : MonoBehaviour
 		this.PlayReloadAudio();
 		GameObject.Find("ak").animation.Play("GunReload");
 		yield return new WaitForSeconds(ReloadTime);
-		// Checked again after the wait because another Reload may have used the last clip
-		// meanwhile; R can start one every RealoadCooler (1 s) while ReloadTime is 3.3 s.
+		// R starts no Reload while one runs, so each refill spends one clip.
 		if(Clips > 0)
 		{
 		Clips--;

@@ -343,7 +343,7 @@ public class WeaponController : MonoBehaviour
 			StartCoroutine(Detonate());
 			C4DetonateTimer = C4DetonateCooler;
 		}
-		if (RealoadTimer == 0f && Input.GetKey(KeyCode.R) && !RPGon && Clips > 0)
+		if (RealoadTimer == 0f && Input.GetKey(KeyCode.R) && !RPGon && Clips > 0 && !reload)
 		{
 			StartCoroutine(Reload());
 			RealoadTimer = RealoadCooler;

@@ -25,6 +25,11 @@ public class WeaponTests : Stage
         Input.LetGoButton(0);
         Assert.Equal(90, target.CurrentHealth);
         Assert.True(Shows("    59/20"));
+        Input.Hold(KeyCode.R); // held past its 1 s cooler, R starts no second reload
+        Run(2);
+        Input.LetGo(KeyCode.R);
+        Run(3.3f);
+        Assert.True(Shows("    60/19"));
         Tap(KeyCode.Alpha3);
         Host.Frame(0.1f);
         Assert.False(gun.AxeWeapon.active);
@@ -158,6 +163,13 @@ public class WeaponTests : Stage
         Host.Frame(0.1f);
         Assert.Equal((2, 2), (Host.Played.Count(c => c == "ShootAudio"), Host.Played.Count(c => c == "ReloadAudio")));
         Assert.Equal("ShootAudioBulletLess", Host.Played.Last());
+        Input.LetGoButton(0);
+        Hit(rifle.gameObject, "AKAmmo", "AKAmmo");
+        Input.Hold(KeyCode.R); // held past its 1 s cooler, R starts no second reload
+        Run(2);
+        Input.LetGo(KeyCode.R);
+        Run(3.3f);
+        Assert.True(Shows("    1/1"));
     }
 
     [Fact]
