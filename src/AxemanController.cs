@@ -66,7 +66,8 @@ public class AxemanController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// All four tags behave the same: show the dead copy at this pose and destroy Axeman.
+	/// All four tags behave the same: show the dead copy at this pose, destroy Axeman and turn this
+	/// object off, as a rifle hit does.
 	/// </summary>
 	void OnCollisionEnter (Collision collision)
 	{
@@ -76,6 +77,7 @@ public class AxemanController : MonoBehaviour {
 			DeadAxeman.transform.position = gameObject.transform.position;
 			DeadAxeman.transform.rotation = gameObject.transform.rotation;
 			Destroy ( Axeman );
+			gameObject.active = false;
 		}
 
 		if (collision.gameObject.tag == "BombKiller(Small)")
@@ -84,6 +86,7 @@ public class AxemanController : MonoBehaviour {
 			DeadAxeman.transform.position = gameObject.transform.position;
 			DeadAxeman.transform.rotation = gameObject.transform.rotation;
 			Destroy ( Axeman );
+			gameObject.active = false;
 		}
 
 
@@ -93,6 +96,7 @@ public class AxemanController : MonoBehaviour {
 			DeadAxeman.transform.position = gameObject.transform.position;
 			DeadAxeman.transform.rotation = gameObject.transform.rotation;
 			Destroy ( Axeman );
+			gameObject.active = false;
 		}
 
 		if (collision.gameObject.tag == "MeleeAttacker")
@@ -101,6 +105,7 @@ public class AxemanController : MonoBehaviour {
 			DeadAxeman.transform.position = gameObject.transform.position;
 			DeadAxeman.transform.rotation = gameObject.transform.rotation;
 			Destroy ( Axeman );
+			gameObject.active = false;
 		}
 	}
 	

@@ -26,6 +26,15 @@ public class EnemyTests : Stage
         Assert.True(axeman.DeadAxeman.active);
         Assert.Equal(7, axeman.DeadAxeman.transform.position.x);
         Assert.False(axeman.Axeman);
+        AxemanController other = Add<AxemanController>(); // killed by a contact: shown at its own pose, then off
+        Animation body = other.Axeman.AddComponent<Animation>();
+        other.jointPos.transform.position = new Vector3(4, 0, 0);
+        Host.Frame(0.1f);
+        Hit(other.gameObject, "MeleeAttacker");
+        Run(1);
+        Assert.False(other.active || other.Axeman);
+        Assert.Equal(4, other.DeadAxeman.transform.position.x);
+        Assert.Null(body.playing);
     }
 
     [Fact]
