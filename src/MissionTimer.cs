@@ -47,7 +47,8 @@ public class MissionTimer : MonoBehaviour {
 		// timer keeps the blast from repeating.
 		if (pastTime <= 0){
 			Explosion.active =true;
-			audio.PlayOneShot(ExplosionAudio);
+			// Played at this position, so the sound outlasts this timer, which is destroyed below.
+			AudioSource.PlayClipAtPoint(ExplosionAudio, transform.position);
 			if (Player.active == true){
 				PlayerDead.active = true;
 				PlayerDead.transform.position = Player.transform.position;
