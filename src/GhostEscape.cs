@@ -44,6 +44,8 @@ public class GhostEscape : MonoBehaviour {
 	/// </summary>
 	IEnumerator OnTriggerEnter ()
 	{
+		// Once the ghosts are gone, a later entry does not start the ambush again.
+		if ( !Ghost1 ) yield break;
 		TriggerEnter = true;
 		Ghost1.active = true;
 		Ghost2.active = true;
