@@ -1,6 +1,5 @@
 using System;
 
-// Type 'RayShootEnemy':
 [System.Serializable]
 public class RayShootEnemy : UnityEngine.MonoBehaviour {
     public float Range;

@@ -1,6 +1,5 @@
 using System;
 
-// Type 'SaveGameAtCutscene':
 [System.Serializable]
 public class SaveGameAtCutscene : UnityEngine.MonoBehaviour {
     public int saveLevelNo;

@@ -1,6 +1,5 @@
 using System;
 
-// Type 'SaveText':
 [System.Serializable]
 public class SaveText : UnityEngine.MonoBehaviour {
     public string filePath;

@@ -1,6 +1,5 @@
 using System;
 
-// Type 'ScopeFOV':
 [System.Serializable]
 public class ScopeFOV : UnityEngine.MonoBehaviour {
     public float FOVIN;

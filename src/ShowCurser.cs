@@ -1,6 +1,5 @@
 using System;
 
-// Type 'ShowCurser':
 [System.Serializable]
 public class ShowCurser : UnityEngine.MonoBehaviour {
     public UnityEngine.Texture cursorImage;

@@ -1,6 +1,5 @@
 using System;
 
-// Type 'TorchTurnOnMission3':
 [System.Serializable]
 public class TorchTurnOnMission3 : UnityEngine.MonoBehaviour {
     public bool TorchOn;
