@@ -32,16 +32,14 @@ public class IntroMessageController : MonoBehaviour
 	
 	public virtual void OnGUI () 
 	{
-		var a = true;
-		if (MessageOn == a) GUI.Label(new Rect(Screen.width/2, 4*Screen.height/5, 1, 1), ThingToSay,MessageGUI);
+		if (MessageOn == true) GUI.Label(new Rect(Screen.width/2, 4*Screen.height/5, 1, 1), ThingToSay,MessageGUI);
 	}
 	
 	public virtual IEnumerator Message () 
 	{
-		var a = true;
 		yield return new WaitForSeconds(CutTime);
 		
-		if (MessageFunctionRun == a) MessageOn = true;
+		if (MessageFunctionRun == true) MessageOn = true;
 		
 		yield return new WaitForSeconds(1);
 		
@@ -52,18 +50,16 @@ public class IntroMessageController : MonoBehaviour
 	
 	public virtual void SpacePress () 
 	{
-		var a = true;
 		// Space counts only while the message shows, and TransitionOn is never set back, so the
 		// level load stays cancelled.
-		if (MessageOn == a && Input.GetKeyDown(KeyCode.Space)) TransitionOn = false;
+		if (MessageOn == true && Input.GetKeyDown(KeyCode.Space)) TransitionOn = false;
 	}
 	
 	public virtual IEnumerator Transition () 
 	{
-		var a = true;
 		yield return new WaitForSeconds(TransitionTime);
 		
-		if (TransitionOn == a) Application.LoadLevel(LoadLevelNumber);
+		if (TransitionOn == true) Application.LoadLevel(LoadLevelNumber);
 	}
 		public virtual void Main () {
 	}

@@ -21,7 +21,7 @@ public class Mission1EndTrigger : UnityEngine.MonoBehaviour
 		if (this.TriggerEnter)
 		{
 			// Label anchored at half screen width, four fifths down.
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)(4 * UnityEngine.Screen.height / 5)), 1f, 1f), "Mission Complete", this.MissionCompleteGUI);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2, 4 * UnityEngine.Screen.height / 5, 1f, 1f), "Mission Complete", this.MissionCompleteGUI);
 		}
 	}
 

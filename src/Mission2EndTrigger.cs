@@ -20,7 +20,7 @@ public class Mission2EndTrigger : UnityEngine.MonoBehaviour
 	{
 		if (this.TriggerEnter)
 		{
-			UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)(4 * UnityEngine.Screen.height / 5)), 1f, 1f), "Mission Complete", this.MissionCompleteGUI);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2, 4 * UnityEngine.Screen.height / 5, 1f, 1f), "Mission Complete", this.MissionCompleteGUI);
 		}
 	}
 

@@ -20,7 +20,7 @@ public class OpeningSceneDelay : UnityEngine.MonoBehaviour
 	public virtual void Main()
 	{
 		// Loads scene index 1 after delay seconds, three by default.
-		this.Invoke("Load", (float)this.delay);
+		this.Invoke("Load", this.delay);
 	}
 
 

@@ -34,51 +34,42 @@ public class PauseSystem : UnityEngine.MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool _Boolean_1 = true;
-		if (this.PauseSet == _Boolean_1)
+		if (this.PauseSet)
 		{
 			// Full-screen backdrop drawn behind the buttons.
-			UnityEngine.GUI.Label(new UnityEngine.Rect(0f, 0f, ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), string.Empty, this.PauseTexture);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(0f, 0f, UnityEngine.Screen.width, UnityEngine.Screen.height), string.Empty, this.PauseTexture);
 		}
-		if (this.PauseSet == _Boolean_1 && this.PauseExit == _Boolean_1)
+		if (this.PauseSet && this.PauseExit)
 		{
 			// 300x50 buttons in a column at 100 pixel steps from 150 above centre: Resume,
 			// Restart, Controls, Exit. Clicks need an AudioSource on this object.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float) 
-												(UnityEngine.Screen.width / 2 - 150)), ((float)
-												(UnityEngine.Screen.height / 2 - 150)), 300f, 50f), string.Empty, this.ResumeButtonTexture))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 150, UnityEngine.Screen.height / 2 - 150, 300f, 50f), string.Empty, this.ResumeButtonTexture))
 			{
-				((UnityEngine.AudioSource)this.audio).PlayOneShot(this.ButtonClickSound);
+				this.audio.PlayOneShot(this.ButtonClickSound);
 				UnityEngine.Time.timeScale = 1f;
 				UnityEngine.Screen.showCursor = false;
 				this.PauseSet = false;
 				this.PauseExit = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float) 
-												(UnityEngine.Screen.width / 2 - 150)), ((float)
-												(UnityEngine.Screen.height / 2 + 150)), 300f, 50f), string.Empty, this.ExitButtonTexture))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 150, UnityEngine.Screen.height / 2 + 150, 300f, 50f), string.Empty, this.ExitButtonTexture))
 			{
-				((UnityEngine.AudioSource)this.audio).PlayOneShot(this.ButtonClickSound);
+				this.audio.PlayOneShot(this.ButtonClickSound);
 				UnityEngine.Time.timeScale = 1f;
 				// timeScale is global and survives a scene load, so it is restored first.
 				UnityEngine.Application.LoadLevel(2);
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float) 
-												(UnityEngine.Screen.width / 2 - 150)), ((float)
-												(UnityEngine.Screen.height / 2 - 50)), 300f, 50f), string.Empty, this.RestartButtonTexture))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 150, UnityEngine.Screen.height / 2 - 50, 300f, 50f), string.Empty, this.RestartButtonTexture))
 			{
-				((UnityEngine.AudioSource)this.audio).PlayOneShot(this.ButtonClickSound);
+				this.audio.PlayOneShot(this.ButtonClickSound);
 				UnityEngine.Time.timeScale = 1f;
 				UnityEngine.Screen.showCursor = false;
 				UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 				this.PauseSet = false;
 				this.PauseExit = false;
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float) 
-												(UnityEngine.Screen.width / 2 - 150)), ((float)
-												(UnityEngine.Screen.height / 2 + 50)), 300f, 50f), string.Empty, this.ControlsButtonTexture))
+			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 150, UnityEngine.Screen.height / 2 + 50, 300f, 50f), string.Empty, this.ControlsButtonTexture))
 			{
-				((UnityEngine.AudioSource)this.audio).PlayOneShot(this.ButtonClickSound);
+				this.audio.PlayOneShot(this.ButtonClickSound);
 				UnityEngine.Time.timeScale = 1f;
 				UnityEngine.Screen.showCursor = false;
 				this.PauseSet = false;
@@ -87,7 +78,7 @@ public class PauseSystem : UnityEngine.MonoBehaviour
 			// The system cursor is hidden, so a 50x50 image is drawn at the mouse with y flipped
 			// to GUI coordinates.
 			UnityEngine.Vector3 curPos = UnityEngine.Input.mousePosition;
-			UnityEngine.Rect pos = new UnityEngine.Rect(curPos.x, UnityEngine.Screen.height - curPos.y, ((float)50), ((float)50));
+			UnityEngine.Rect pos = new UnityEngine.Rect(curPos.x, UnityEngine.Screen.height - curPos.y, 50, 50);
 			UnityEngine.GUI.Label(pos, this.cursorImage);
 		}
 	}

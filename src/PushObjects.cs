@@ -20,13 +20,8 @@ public class PushObjects : UnityEngine.MonoBehaviour
 		{
 			return;
 		}
-		float _number_1 = hit.moveDirection.x;
-		float _number_2 = ((float)0);
-		UnityEngine.Vector3 _Vector3_3 = hit.moveDirection;
-		UnityEngine.Vector3 _Vector3_4 = new UnityEngine.Vector3(_number_1, _number_2, ((float)
-												_Vector3_3.z));
 		// Vertical part is dropped so bodies slide flat; velocity is replaced, not added to.
-		body.velocity = _Vector3_4 * ((float)this.pushPower);
+		body.velocity = new UnityEngine.Vector3(hit.moveDirection.x, 0, hit.moveDirection.z) * this.pushPower;
 	}
 
 

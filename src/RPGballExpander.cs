@@ -19,7 +19,7 @@ public class RPGballExpander : UnityEngine.MonoBehaviour
 		UnityEngine.Collider[] colliders = UnityEngine.Physics.OverlapSphere(this.transform.position, this.explosionRadius);
 		foreach (UnityEngine.Collider col in colliders)
 		{
-			if (((bool)col.rigidbody))
+			if (col.rigidbody)
 			{
 				col.rigidbody.AddExplosionForce(this.explosionPower, this.transform.position, this.explosionRadius);
 			}

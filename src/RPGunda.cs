@@ -14,8 +14,8 @@ public class RPGunda : UnityEngine.MonoBehaviour
 		// normal.
 		UnityEngine.ContactPoint contact = collision.contacts[0];
 		UnityEngine.Quaternion rotation = UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, contact.normal);
-		UnityEngine.GameObject Explosion = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion, contact.point, rotation));
-		UnityEngine.GameObject BallExpander = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.ballExpander, contact.point, rotation));
+		UnityEngine.Object.Instantiate(this.explosion, contact.point, rotation);
+		UnityEngine.Object.Instantiate(this.ballExpander, contact.point, rotation);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
 
@@ -30,8 +30,8 @@ public class RPGunda : UnityEngine.MonoBehaviour
 	{
 		yield return new UnityEngine.WaitForSeconds(5f);
 		// Needs a Rigidbody on this object.
-		UnityEngine.GameObject instantiatedBallExpander = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.ballExpander, new UnityEngine.Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z), UnityEngine.Quaternion.identity));
-		UnityEngine.GameObject instantiatedExplosion = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.explosion, new UnityEngine.Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z), UnityEngine.Quaternion.identity));
+		UnityEngine.Object.Instantiate(this.ballExpander, this.rigidbody.position, UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(this.explosion, this.rigidbody.position, UnityEngine.Quaternion.identity);
 		UnityEngine.Object.Destroy(this.gameObject);
 	}
 

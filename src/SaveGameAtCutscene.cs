@@ -6,7 +6,6 @@ public class SaveGameAtCutscene : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         // Overwrites the stored save slot with this scene's level number every time the object
         // starts.
-        float saveValue = UnityEngine.PlayerPrefs.GetFloat("SaveValue");
         UnityEngine.PlayerPrefs.SetFloat("SaveValue", saveLevelNo);
     }
     public virtual void Update() {

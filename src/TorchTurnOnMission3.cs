@@ -6,11 +6,10 @@ public class TorchTurnOnMission3 : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject Torch;
     public UnityEngine.GUIStyle TorchOnGUI;
     public virtual void Update() {
-        bool on = true;
         if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.L)) {
             // The flag, not the object's actual active state, decides which way the toggle goes,
             // so both must stay in step.
-            if (TorchOn == on) {
+            if (TorchOn) {
                 Torch.active = false;
                 TorchOn = false;
             } else if (!TorchOn) {

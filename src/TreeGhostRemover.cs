@@ -32,10 +32,8 @@ public class TreeGhostRemover : MonoBehaviour
 	
 	public virtual void DeathScene () 
 	{
-		var a = true;
-		
 		// TriggerEntered is never reset, so this runs every frame afterwards.
-		if(TriggerEntered == a)
+		if(TriggerEntered == true)
 		{
 			Destroy(TreeGhost);
 			TreeGhostKiller.active = true;
