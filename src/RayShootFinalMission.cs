@@ -115,8 +115,6 @@ public class RayShootFinalMission : MonoBehaviour
 	public virtual void Update () 
 	{
 		
-		var c = true;
-		
 		// Each timer counts down and is clamped to 0 because the input checks compare it with 0
 		// exactly; a small negative leftover would block that input for good.
 		if(KeyTimer > 0)
@@ -223,7 +221,7 @@ public class RayShootFinalMission : MonoBehaviour
 		
 		
 		//RPG Shooting
-		if(!RPGining && !RPGreloading && Input.GetMouseButton(0) && RPGbulletsLeft != 0 && RPGshootTimer == 0 && RPGon == c)
+		if(!RPGining && !RPGreloading && Input.GetMouseButton(0) && RPGbulletsLeft != 0 && RPGshootTimer == 0 && RPGon == true)
 			{
 			 // StartCoroutine runs RPGShoot up to its first wait before the timer below is set, so
 			 // its own check still sees RPGshootTimer at 0.
@@ -243,7 +241,7 @@ public class RayShootFinalMission : MonoBehaviour
 		
 		// The axe hitbox is live from 0.167 s to 0.667 s after the swing; with AxeAttackCooler at
 		// 1 two swings never overlap.
-		if(AxePicked && AxeAttackTimer == 0 && Axeon== c && Input.GetMouseButton(0))
+		if(AxePicked && AxeAttackTimer == 0 && Axeon== true && Input.GetMouseButton(0))
 		{
 			StartCoroutine(AxeShoot());
 			AxeAttackTimer = AxeAttackCooler;
@@ -292,7 +290,7 @@ public class RayShootFinalMission : MonoBehaviour
 			AxeWeapon.active = false;
 		}
 		
-		if(RPGon == c)
+		if(RPGon == true)
 		{
 			RpgWeapon.active = true;
 			AkWeapon.active = false;
@@ -309,7 +307,7 @@ public class RayShootFinalMission : MonoBehaviour
 		}
 		
 		// This block runs last, so the axe view wins when RPGon and Axeon are both true.
-		if(Axeon == c)
+		if(Axeon == true)
 		{
 			RpgWeapon.active = false;
 			AkWeapon.active = false;
@@ -553,14 +551,11 @@ public class RayShootFinalMission : MonoBehaviour
 	
 	public virtual void OnGUI () 
 	{
-		var c = true;
-		
 		//Grenade GUI
-		float cl = .9f;
 		// GUI.color persists between calls, so every label after this is drawn at 0.9 alpha.
 		Color clN = GUI.color;
 		
-		clN.a = cl;
+		clN.a = .9f;
 		
 		GUI.color = clN;
 		
@@ -569,46 +564,43 @@ public class RayShootFinalMission : MonoBehaviour
 		
 		//Revolver GUI
 		
-		float cl2 = .9f;
 		Color cl2N = GUI.color;
 		
-		cl2N.a = cl2;
+		cl2N.a = .9f;
 		
 		GUI.color = cl2N;
 		
 		GUI.Label(new Rect(30,110,100,30), "    "+BulletsLeft+"/"+Clips + "",BulletsLeftGUI);
 		
-		float cl3 = .9f;
 		Color cl3N = GUI.color;
 		
-		cl3N.a = cl3;
+		cl3N.a = .9f;
 		
 		GUI.color = cl3N;
 		
 		//C4 GUI
 		GUI.Label(new Rect(30,145,100,30), "    "+C4No + "",C4GUI);
 		
-		float cl6 = .9f;
-		Color cl6N = GUI.color;
+		Color cl4N = GUI.color;
 		
-		cl6N.a = cl6;
+		cl4N.a = .9f;
 		
-		GUI.color = cl6N;
+		GUI.color = cl4N;
 		
 		//RPG GUI
 		GUI.Label(new Rect(30,180,100,30), "    "+RPGbulletsLeft + "",RPGGUI);
 		
 		// Pickup texts share one spot and style; e.g. at 1080 px screen height y = 1080 − 1080/4.6
 		// ≈ 845.2.
-		if(C4Picked == c)
+		if(C4Picked == true)
 		GUI.Label(new Rect(Screen.width/100,Screen.height - Screen.height/4.6f,1,1),"C-4 Picked up...",C4PickedGUI);
 		
 		
-		if(AmmoPicked == c)
+		if(AmmoPicked == true)
 		GUI.Label(new Rect(Screen.width/100,Screen.height - Screen.height/4.6f,1,1),"Ammo Picked up...",C4PickedGUI);
 		
 		
-		if(AxePickedGUI == c)
+		if(AxePickedGUI == true)
 		{
 		GUI.Label(new Rect(Screen.width/100,Screen.height - Screen.height/4.6f,1,1),"Axe Picked up...",C4PickedGUI);
 		GUI.Label(new Rect(Screen.width/4.5f,Screen.height - 20,1,1),"Press '3' to switch to axe...",AxePickGUI);

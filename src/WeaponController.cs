@@ -194,7 +194,6 @@ public class WeaponController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Each timer below counts down by frame time and is clamped to exactly 0. The == 0f checks
 		// further down rely on this: a timer left slightly negative would never match, and its
 		// action would never fire again.
@@ -304,7 +303,7 @@ public class WeaponController : MonoBehaviour
 				PlayBulletLessShootAudio();
 			}
 		}
-		if (!RPGining && !RPGreloading && Input.GetMouseButton(0) && RPGbulletsLeft != 0 && RPGshootTimer == 0f && RPGon == flag)
+		if (!RPGining && !RPGreloading && Input.GetMouseButton(0) && RPGbulletsLeft != 0 && RPGshootTimer == 0f && RPGon)
 		{
 			// The coroutine runs up to its first yield inside StartCoroutine, so RPGShoot still
 			// sees RPGshootTimer at 0 and spawns the rocket. Setting the timer before this call
@@ -317,7 +316,7 @@ public class WeaponController : MonoBehaviour
 			StartCoroutine(Attack());
 			AttackTimer = AttackCooler;
 		}
-		if (AxePicked && AxeAttackTimer == 0f && Axeon == flag && Input.GetMouseButton(0))
+		if (AxePicked && AxeAttackTimer == 0f && Axeon && Input.GetMouseButton(0))
 		{
 			StartCoroutine(AxeShoot());
 			AxeAttackTimer = AxeAttackCooler;
@@ -327,15 +326,15 @@ public class WeaponController : MonoBehaviour
 			grenadeNo--;
 			// The scene must hold an object named grenadeSpawnPoint. The grenade starts at its
 			// pose and is pushed along its own forward axis. C-4 uses C-4SpawnPoint the same way.
-			Transform transform = (Transform)UnityEngine.Object.Instantiate(GrenadePrefab, GameObject.Find("grenadeSpawnPoint").transform.position, GameObject.Find("grenadeSpawnPoint").transform.rotation);
-			transform.rigidbody.AddForce(transform.transform.forward * force);
+			Transform grenadeClone = (Transform)UnityEngine.Object.Instantiate(GrenadePrefab, GameObject.Find("grenadeSpawnPoint").transform.position, GameObject.Find("grenadeSpawnPoint").transform.rotation);
+			grenadeClone.rigidbody.AddForce(grenadeClone.transform.forward * force);
 			grenadeAttackTimer = grenadeAttackCooler;
 		}
 		if (C4No > 0 && C4AttackTimer == 0f && Input.GetKey(KeyCode.T))
 		{
 			C4No--;
-			Transform transform2 = (Transform)UnityEngine.Object.Instantiate(C4Prefab, GameObject.Find("C-4SpawnPoint").transform.position, GameObject.Find("C-4SpawnPoint").transform.rotation);
-			transform2.rigidbody.AddForce(transform2.transform.forward * forceC4);
+			Transform C4Clone = (Transform)UnityEngine.Object.Instantiate(C4Prefab, GameObject.Find("C-4SpawnPoint").transform.position, GameObject.Find("C-4SpawnPoint").transform.rotation);
+			C4Clone.rigidbody.AddForce(C4Clone.transform.forward * forceC4);
 			C4AttackTimer = C4AttackCooler;
 		}
 		if (C4DetonateTimer == 0f && Input.GetKey(KeyCode.K))
@@ -371,7 +370,7 @@ public class WeaponController : MonoBehaviour
 			RPG.active = false;
 			Axe.active = false;
 		}
-		if (RPGon == flag)
+		if (RPGon)
 		{
 			RPG.active = true;
 			ak.active = false;
@@ -385,7 +384,7 @@ public class WeaponController : MonoBehaviour
 			Axe.active = true;
 			StartCoroutine(Axein());
 		}
-		if (Axeon == flag)
+		if (Axeon)
 		{
 			RPG.active = false;
 			ak.active = false;
@@ -407,7 +406,7 @@ public class WeaponController : MonoBehaviour
 		// frames while the timer runs down.
 		if (muzzleFlashTimer == muzzleCooler)
 		{
-			muzzleFlash.transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360f * (float)MuzzleSpeed, Vector3.forward);
+			muzzleFlash.transform.localRotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360f * MuzzleSpeed, Vector3.forward);
 			muzzleFlash.emit = true;
 			light1.active = true;
 			light2.active = true;
@@ -466,7 +465,7 @@ public class WeaponController : MonoBehaviour
 			// HitParticles is assigned. Static colliders still get the tag effects below but take
 			// no damage. All six messages go to every such hit, and DontRequireReceiver lets a
 			// target handle any subset of them.
-			if ((bool)hitInfo.rigidbody && (bool)HitParticles)
+			if (hitInfo.rigidbody && HitParticles)
 			{
 				hitInfo.rigidbody.AddForceAtPosition(direction * Force, hitInfo.point);
 				hitInfo.collider.SendMessageUpwards("ApplyDamage", Damage, SendMessageOptions.DontRequireReceiver);
@@ -476,31 +475,31 @@ public class WeaponController : MonoBehaviour
 				hitInfo.collider.SendMessageUpwards("ApplyDamageTruck", TruckDamage, SendMessageOptions.DontRequireReceiver);
 				hitInfo.collider.SendMessageUpwards("ApplyDamageBulb", true, SendMessageOptions.DontRequireReceiver);
 			}
-			if (hitInfo.collider.gameObject.CompareTag("Enemy") && (bool)BloodEffect)
+			if (hitInfo.collider.gameObject.CompareTag("Enemy") && BloodEffect)
 			{
 				BloodEffect.transform.position = hitInfo.point;
 				BloodEffect.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
 				BloodEffect.Emit();
 			}
-			if (hitInfo.collider.gameObject.CompareTag("EnemyDead") && (bool)BloodEffect)
+			if (hitInfo.collider.gameObject.CompareTag("EnemyDead") && BloodEffect)
 			{
 				BloodEffect.transform.position = hitInfo.point;
 				BloodEffect.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
 				BloodEffect.Emit();
 			}
-			if (hitInfo.collider.gameObject.CompareTag("DustEffect") && (bool)DustEffect)
+			if (hitInfo.collider.gameObject.CompareTag("DustEffect") && DustEffect)
 			{
 				DustEffect.transform.position = hitInfo.point;
 				DustEffect.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
 				DustEffect.Emit();
 			}
-			if (hitInfo.collider.gameObject.CompareTag("FireEffect") && (bool)FireEffect)
+			if (hitInfo.collider.gameObject.CompareTag("FireEffect") && FireEffect)
 			{
 				FireEffect.transform.position = hitInfo.point;
 				FireEffect.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
 				FireEffect.Emit();
 			}
-			if (hitInfo.collider.gameObject.CompareTag("WaterEffect") && (bool)WaterEffect)
+			if (hitInfo.collider.gameObject.CompareTag("WaterEffect") && WaterEffect)
 			{
 				WaterEffect.transform.position = hitInfo.point;
 				WaterEffect.transform.localRotation = Quaternion.FromToRotation(Vector3.forward, hitInfo.normal);
@@ -596,7 +595,6 @@ public class WeaponController : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		Color color = GUI.color;
 		color.a = 0.9f;
 		GUI.color = color;
@@ -615,21 +613,21 @@ public class WeaponController : MonoBehaviour
 		color4.a = 0.9f;
 		GUI.color = color4;
 		GUI.Label(new Rect(30f, 180f, 100f, 30f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", RPGbulletsLeft), string.Empty), RPGGUI);
-		if (C4Picked == flag)
+		if (C4Picked)
 		{
 			// Screen.width / 100 is integer division, so a 1920-wide screen gives x = 19. The y
 			// value is height minus height/4.6, about 845 on a 1080 screen. All three pickup
 			// messages share this spot.
-			GUI.Label(new Rect(Screen.width / 100, (float)Screen.height - (float)Screen.height / 4.6f, 1f, 1f), "C-4 Picked up...", C4PickedGUI);
+			GUI.Label(new Rect(Screen.width / 100, Screen.height - Screen.height / 4.6f, 1f, 1f), "C-4 Picked up...", C4PickedGUI);
 		}
-		if (AmmoPicked == flag)
+		if (AmmoPicked)
 		{
-			GUI.Label(new Rect(Screen.width / 100, (float)Screen.height - (float)Screen.height / 4.6f, 1f, 1f), "Ammo Picked up...", C4PickedGUI);
+			GUI.Label(new Rect(Screen.width / 100, Screen.height - Screen.height / 4.6f, 1f, 1f), "Ammo Picked up...", C4PickedGUI);
 		}
-		if (AxePickedGUI == flag)
+		if (AxePickedGUI)
 		{
-			GUI.Label(new Rect(Screen.width / 100, (float)Screen.height - (float)Screen.height / 4.6f, 1f, 1f), "Axe Picked up...", C4PickedGUI);
-			GUI.Label(new Rect((float)Screen.width / 4.5f, Screen.height - 20, 1f, 1f), "Press '3' to switch to axe...", AxePickGUI);
+			GUI.Label(new Rect(Screen.width / 100, Screen.height - Screen.height / 4.6f, 1f, 1f), "Axe Picked up...", C4PickedGUI);
+			GUI.Label(new Rect(Screen.width / 4.5f, Screen.height - 20, 1f, 1f), "Press '3' to switch to axe...", AxePickGUI);
 		}
 	}
 
