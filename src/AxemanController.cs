@@ -30,9 +30,9 @@ public class AxemanController : MonoBehaviour {
 		gameObject.transform.rotation = jointPos.transform.rotation;
 		// Turns the yaw 90 degrees less than jointPos's, through its Euler angles.
 		float YCo = jointPos.transform.rotation.eulerAngles.y - 90;
-		Vector3 transQuarter = gameObject.transform.rotation.eulerAngles;
-		transQuarter.y = YCo;
-		gameObject.transform.rotation = Quaternion.Euler ( transQuarter.x, transQuarter.y, transQuarter.z );
+		Vector3 transAngles = gameObject.transform.rotation.eulerAngles;
+		transAngles.y = YCo;
+		gameObject.transform.rotation = Quaternion.Euler ( transAngles.x, transAngles.y, transAngles.z );
 		
 		Sound ();
 		// Counts down to zero and is clamped there, because Sound only plays when the timer is
