@@ -47,9 +47,8 @@ public class AdvanceHealth : UnityEngine.MonoBehaviour {
             maxHealth = (int)(maxHealth + regenGain);
             regenGain -= (int)regenGain;
         }
-        float healthAlpha = 0.6f;
         UnityEngine.Color healthColor = UnityEngine.GUI.color;
-        healthColor.a = healthAlpha;
+        healthColor.a = 0.6f;
         UnityEngine.GUI.color = healthColor;
         // Each rect value divides the screen size: rect1 = 2 places the label halfway across.
         UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / rect1, UnityEngine.Screen.height / rect2, UnityEngine.Screen.width / rect3, UnityEngine.Screen.height / rect4), string.Empty + maxHealth + string.Empty, HealthGUI);
