@@ -180,11 +180,11 @@ public class RayShootEnemy : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void Attack() {
         UnityEngine.GameObject.Find("ak").animation.Play("MeleeAttack");
-        var hit1 = new UnityEngine.RaycastHit();
+        var hit = new UnityEngine.RaycastHit();
 
-        UnityEngine.Vector3 fwd1 = transform.TransformDirection(UnityEngine.Vector3.forward);
-        UnityEngine.Debug.DrawRay(transform.position, fwd1 * Range, UnityEngine.Color.red);
-        if (UnityEngine.Physics.Raycast(transform.position, fwd1, out hit1, Range)) {
+        UnityEngine.Vector3 fwd = transform.TransformDirection(UnityEngine.Vector3.forward);
+        UnityEngine.Debug.DrawRay(transform.position, fwd * Range, UnityEngine.Color.red);
+        if (UnityEngine.Physics.Raycast(transform.position, fwd, out hit, Range)) {
         }
     }
     public virtual void Main() {}

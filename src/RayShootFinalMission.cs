@@ -553,39 +553,39 @@ public class RayShootFinalMission : MonoBehaviour
 	{
 		//Grenade GUI
 		// GUI.color persists between calls, so every label after this is drawn at 0.9 alpha.
-		Color clN = GUI.color;
+		Color color = GUI.color;
 		
-		clN.a = .9f;
+		color.a = .9f;
 		
-		GUI.color = clN;
+		GUI.color = color;
 		
 		// Counter rows sit 35 px apart: 75, 110, 145, 180.
 		GUI.Label(new Rect(30,75,100,30), "    "+grenadeNo + "",grenadeGUI);
 		
 		//Revolver GUI
 		
-		Color cl2N = GUI.color;
+		color = GUI.color;
 		
-		cl2N.a = .9f;
+		color.a = .9f;
 		
-		GUI.color = cl2N;
+		GUI.color = color;
 		
 		GUI.Label(new Rect(30,110,100,30), "    "+BulletsLeft+"/"+Clips + "",BulletsLeftGUI);
 		
-		Color cl3N = GUI.color;
+		color = GUI.color;
 		
-		cl3N.a = .9f;
+		color.a = .9f;
 		
-		GUI.color = cl3N;
+		GUI.color = color;
 		
 		//C4 GUI
 		GUI.Label(new Rect(30,145,100,30), "    "+C4No + "",C4GUI);
 		
-		Color cl4N = GUI.color;
+		color = GUI.color;
 		
-		cl4N.a = .9f;
+		color.a = .9f;
 		
-		GUI.color = cl4N;
+		GUI.color = color;
 		
 		//RPG GUI
 		GUI.Label(new Rect(30,180,100,30), "    "+RPGbulletsLeft + "",RPGGUI);

@@ -601,17 +601,17 @@ public class WeaponController : MonoBehaviour
 		// Boo runtime addition joins four spaces and the count into the label text. The count rows
 		// step down 35 pixels each.
 		GUI.Label(new Rect(30f, 75f, 100f, 30f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", grenadeNo), string.Empty), grenadeGUI);
-		Color color2 = GUI.color;
-		color2.a = 0.9f;
-		GUI.color = color2;
+		color = GUI.color;
+		color.a = 0.9f;
+		GUI.color = color;
 		GUI.Label(new Rect(30f, 110f, 100f, 30f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", BulletsLeft), "/"), Clips), string.Empty), BulletsLeftGUI);
-		Color color3 = GUI.color;
-		color3.a = 0.9f;
-		GUI.color = color3;
+		color = GUI.color;
+		color.a = 0.9f;
+		GUI.color = color;
 		GUI.Label(new Rect(30f, 145f, 100f, 30f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", C4No), string.Empty), C4GUI);
-		Color color4 = GUI.color;
-		color4.a = 0.9f;
-		GUI.color = color4;
+		color = GUI.color;
+		color.a = 0.9f;
+		GUI.color = color;
 		GUI.Label(new Rect(30f, 180f, 100f, 30f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", RPGbulletsLeft), string.Empty), RPGGUI);
 		if (C4Picked)
 		{
